@@ -1,7 +1,6 @@
 // The engine's part: the scene, its messages and frames.
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 public static class Program
 {

@@ -101,6 +101,8 @@ public class AdmobManager : MonoBehaviour
     {
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
+            if (!rewardBasedVideo.IsLoaded())
+                RequestRewardBasedVideo();
             StartCoroutine(ShowRewardAdd1());
         }
     }
@@ -128,6 +130,8 @@ public class AdmobManager : MonoBehaviour
     {
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
+            if (interstitial == null)
+                RequestInterstitial();
             StartCoroutine(ShowInterstial1());
         }
     }

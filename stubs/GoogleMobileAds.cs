@@ -17,13 +17,13 @@ public class AdRequest
 }
 
 public class BannerView { }
-public class AdFailedToLoadEventArgs : EventArgs { }
-public class Reward : EventArgs { }
+public class AdFailedToLoadEventArgs { }
+public class Reward { }
 
 public class InterstitialAd
 {
     protected string adUnitId;
-    bool loaded;
+    public bool loaded;
     public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
     public event EventHandler<EventArgs> OnAdClosed;
     public InterstitialAd(string adUnitId) => this.adUnitId = adUnitId;

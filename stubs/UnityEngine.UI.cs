@@ -1,7 +1,7 @@
 // A plain stand-in for Unity's UI Text.
 namespace UnityEngine.UI;
 
-public class Text : UnityEngine.Component
+public class Text
 {
     public string text;
 }

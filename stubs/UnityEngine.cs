@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: only what src/ and the example call.
+// A plain stand-in for the Unity engine.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,7 +30,7 @@ public class GameObject : Object
 
     public void SendMessage(string methodName, object value = null)
     {
-        foreach (Component component in components.ToArray())
+        foreach (Component component in components)
             if (!destroyed)
                 component.Call(methodName, value);
     }
@@ -41,10 +41,10 @@ public class Component : Object
     public GameObject gameObject;
     public string tag => gameObject.tag;
 
-    // A message, private ones too.
+    // A message (a private method).
     public void Call(string methodName, object value)
     {
-        GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, value == null ? null : new[] { value });
+        GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, value == null ? null : new[] { value });
     }
 }
 
@@ -76,10 +76,9 @@ public class WaitUntil
     public WaitUntil(Func<bool> predicate) => done = predicate;
 }
 
-public class WaitForSeconds : WaitUntil
+public class WaitForSeconds
 {
-    public WaitForSeconds(float seconds) : this(DateTime.Now.AddSeconds(seconds)) { }
-    WaitForSeconds(DateTime end) : base(() => DateTime.Now >= end) { }
+    public WaitForSeconds(float seconds) { } // one frame
 }
 
 public enum KeyCode { None, Escape }

@@ -41,23 +41,24 @@ public class Tests
     [Fact]
     public void InterstitialShowsEachTimeOnline()
     {
-        foreach (bool online in new[] { true, false })
-        {
-            Scene(online);
-            StringWriter output = new();
-            Console.SetOut(output);
-            admob.ShowInterstial();
-            admob.ShowInterstial();
-            RunFrames();
-            Assert.Equal(online ? 3 : 1, output.ToString().Split("InterstitialAd").Length);
-        }
+        Scene(false);
+        StringWriter output = new();
+        Console.SetOut(output);
+        admob.ShowInterstial();
+        Application.internetReachability = default; // back online
+        admob.ShowInterstial();
+        admob.ShowInterstial();
+        RunFrames();
+        Assert.Equal(3, output.ToString().Split("InterstitialAd").Length);
     }
 
     [Fact]
     public void WatchedVideoRewardsOnce()
     {
         Scene(true);
+        RewardBasedVideoAd.Instance.loaded = false; // not loaded yet
         admob.ShowRewardAdd();
+        Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
         RunFrames();
         Assert.Equal(5, game.collectCoin);
         Assert.False(admob.reward);
