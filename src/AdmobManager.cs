@@ -103,13 +103,13 @@ public class AdmobManager : MonoBehaviour
         {
             if (!rewardBasedVideo.IsLoaded())
                 RequestRewardBasedVideo();
-            StartCoroutine(ShowRewardAdd1());
+            StartCoroutine(WaitAndShowRewardAdd());
         }
     }
     /// <summary>
     /// Waits for a loaded video, pauses briefly, then checks again before showing.
     /// </summary>
-    IEnumerator ShowRewardAdd1()
+    IEnumerator WaitAndShowRewardAdd()
     {
         yield return new WaitUntil(() => rewardBasedVideo.IsLoaded());
         yield return new WaitForSeconds(.05f);
@@ -132,10 +132,10 @@ public class AdmobManager : MonoBehaviour
         {
             if (interstitial == null)
                 RequestInterstitial();
-            StartCoroutine(ShowInterstial1());
+            StartCoroutine(WaitAndShowInterstial());
         }
     }
-    IEnumerator ShowInterstial1()
+    IEnumerator WaitAndShowInterstial()
     {
         yield return new WaitUntil(() => interstitial.IsLoaded());
         yield return new WaitForSeconds(.05f);

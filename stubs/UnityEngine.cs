@@ -60,7 +60,7 @@ public class MonoBehaviour : Component
             running.Add(routine);
     }
 
-    // One frame; false once no coroutine is left.
+    // One frame; false once none is left.
     public static bool RunFrame()
     {
         foreach (IEnumerator routine in running.ToArray())
