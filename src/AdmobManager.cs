@@ -61,7 +61,7 @@ public class AdmobManager : MonoBehaviour
         interstitial = new InterstitialAd(InterstitialId);
 
         AdRequest request = new AdRequest.Builder().Build();
-        interstitial.OnAdFailedToLoad += HandleFaileToLoadInterstitial;
+        interstitial.OnAdFailedToLoad += HandleFailedToLoadInterstitial;
         interstitial.OnAdClosed += HandleOnAdClosed;
         interstitial.LoadAd(request);
     }
@@ -118,7 +118,7 @@ public class AdmobManager : MonoBehaviour
             rewardBasedVideo.Show();
         }
     }
-    public void HandleFaileToLoadInterstitial(object sender, AdFailedToLoadEventArgs args)
+    public void HandleFailedToLoadInterstitial(object sender, AdFailedToLoadEventArgs args)
     {
         RequestInterstitial();
     }
